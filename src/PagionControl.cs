@@ -207,7 +207,7 @@ namespace myControl
                             {
                                 if (mCurrentPage == i)
                                 {
-                                    ShowPageStr = ShowPageStr + "<font color=red><b>" + i + "</b></font>";
+                                    ShowPageStr = ShowPageStr + "<font color=red><b>" + i + "</b></font> ";
                                 }
                                 else
                                 {
